@@ -1,0 +1,22 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class DriftLeftMedium : MonoBehaviour
+{
+    public DriftLeftMedium()
+    {
+    }
+
+    public virtual void Update()
+    {
+        // Moves a fixed amount per frame, so speed follows frame rate.
+        Vector3 position = this.transform.position;
+        position.x = position.x - 0.028f;
+        this.transform.position = position;
+        // The first frame's call removes the object about 10 s after spawn.
+        Destroy(this.gameObject, 10f);
+    }
+
+    public virtual void Main() { }
+}

@@ -1,0 +1,22 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class DriftRightSlow : MonoBehaviour
+{
+    public DriftRightSlow()
+    {
+    }
+
+    public virtual void Update()
+    {
+        // Moves right by a fixed amount per frame, so speed follows frame rate.
+        Vector3 position = this.transform.position;
+        position.x = position.x + 0.022f;
+        this.transform.position = position;
+        // The first frame's call removes the object about 10 s after spawn.
+        Destroy(this.gameObject, 10f);
+    }
+
+    public virtual void Main() { }
+}

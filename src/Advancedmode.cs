@@ -1,0 +1,18 @@
+using System;
+using System.Collections;
+using UnityEngine;
+using Object = UnityEngine.Object;
+
+/// <summary>
+/// Loads the advanced mode scene after the click sound has had half a second.
+/// </summary>
+[Serializable]
+public class Advancedmode : MonoBehaviour
+{
+    public virtual IEnumerator OnMouseUp()
+    {
+        PlaySounds.Clicked = true;
+        yield return new WaitForSeconds(0.5f);
+        Application.LoadLevel("advancedmode");
+    }
+}

@@ -1,0 +1,24 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class ContinueButton : MonoBehaviour {
+
+	public GameObject continueObject;
+	
+	public virtual void Update()
+	{
+		bool TestPass = true;
+		
+		// Clearing the flag after one spawn keeps a single continue button per request.
+		if(MasterSpawnScript.continueButton == TestPass)
+		{
+			Instantiate(continueObject, transform.position, transform.rotation);
+			MasterSpawnScript.continueButton = false;
+		}
+	}
+	
+	public virtual void Main()
+	{
+	}
+}

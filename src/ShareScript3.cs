@@ -1,0 +1,50 @@
+using System;
+using System.Collections;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using Object = UnityEngine.Object;
+
+[Serializable]
+public class ShareScript3 : MonoBehaviour
+{
+    public string @params;
+
+    public ShareScript3()
+    {
+        @params = "s=100";
+    }
+
+    public virtual IEnumerator OnMouseUp()
+    {
+        PlaySounds.Clicked = true;
+        // Short delay lets the click sound start before the browser opens.
+        yield return new WaitForSeconds(0.2f);
+        Application.OpenURL(RuntimeServices.op_Addition(
+            RuntimeServices.op_Addition("http://www.facebook.com/sharer.php?", @params), string.Empty));
+    }
+
+    /// <summary>
+    /// Removes the button when TryAgainScript asks for the share button to fade out.
+    /// </summary>
+    public virtual void Update()
+    {
+        const bool a = true;
+
+        if (TryAgainScript.shareFade == a)
+        {
+            Object.Destroy(gameObject);
+            TryAgainScript.shareFade = false;
+        }
+    }
+
+    public virtual void Main()
+    {
+        @params = RuntimeServices.op_Addition(@params, "&p[title]=Sheep Sleep");
+        @params = RuntimeServices.op_Addition(@params,
+            "&p[url]=http://www.games-studio.example/Studio/Games/Sheep%20Sleep/Code/SheepSleep.php");
+        @params = RuntimeServices.op_Addition(@params,
+            "&p[images][0]=http://www.games-studio.example/Public/SheepSleep.jpg");
+        @params = RuntimeServices.op_Addition(@params,
+            "&p[summary]=I just played Sheep Sleep SleepMode to help me get to sleep!");
+    }
+}

@@ -1,0 +1,36 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+/// <summary>
+/// Shows the fail count for whichever mode has failChecker set, and clears the text when neither
+/// has.
+/// </summary>
+[Serializable]
+public class TextFail : MonoBehaviour
+{
+    public virtual void Update()
+    {
+        const bool a = true;
+        // If both modes' flags are set, the sleep-mode text wins because it is written second.
+        if (MasterSpawnScript.failChecker == a)
+            ((TextMesh)GetComponent(typeof(TextMesh))).text =
+                RuntimeServices.op_Addition(RuntimeServices.op_Addition("You counted ",
+                    MasterSpawnScript.totalSheepNumber.ToString()), " sheep!");
+        if (MasterSleepMode.failChecker == a)
+            ((TextMesh)GetComponent(typeof(TextMesh))).text =
+                RuntimeServices.op_Addition(RuntimeServices.op_Addition("You counted ",
+                    MasterSleepMode.totalSheepNumber.ToString()), " sheep!");
+        if (!MasterSleepMode.failChecker && !MasterSpawnScript.failChecker)
+            ((TextMesh)GetComponent(typeof(TextMesh))).text = string.Empty;
+        // Handling failTextGo clears it, so other scripts polling the same flag may miss it
+        // depending on update order.
+        if (TryAgainScript.failTextGo == a)
+        {
+            MasterSpawnScript.gameOver = false;
+            MasterSleepMode.gameOver = false;
+            ((TextMesh)GetComponent(typeof(TextMesh))).text = string.Empty;
+            TryAgainScript.failTextGo = false;
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Shows "Oops!" only for the main mode's gameOver.
+/// </summary>
+[Serializable]
+public class TextFailWrongSuper : MonoBehaviour
+{
+    public virtual void Update()
+    {
+        const bool a = true;
+
+        if (MasterSpawnScript.gameOver == a) ((TextMesh)GetComponent(typeof(TextMesh))).text = "Oops!";
+        else ((TextMesh)GetComponent(typeof(TextMesh))).text = string.Empty;
+
+        // Clears the text and consumes failTextGo, resetting gameOver as well.
+        if (TryAgainScript.failTextGo == a)
+        {
+            MasterSpawnScript.gameOver = false;
+            ((TextMesh)GetComponent(typeof(TextMesh))).text = string.Empty;
+            TryAgainScript.failTextGo = false;
+        }
+    }
+}

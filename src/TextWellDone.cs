@@ -1,0 +1,25 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Shows "Correct!" while the main mode's roundPass is set.
+/// </summary>
+[Serializable]
+public class TextWellDone : MonoBehaviour
+{
+    public virtual void Update()
+    {
+        const bool a = true;
+
+        if (MasterSpawnScript.roundPass == a) ((TextMesh)GetComponent(typeof(TextMesh))).text = "Correct!";
+        else ((TextMesh)GetComponent(typeof(TextMesh))).text = string.Empty;
+
+        // Consuming passTextGo resets roundPass, so the text stays hidden from the next frame.
+        if (ContinueScript.passTextGo == a)
+        {
+            MasterSpawnScript.roundPass = false;
+            ((TextMesh)GetComponent(typeof(TextMesh))).text = string.Empty;
+            ContinueScript.passTextGo = false;
+        }
+    }
+}

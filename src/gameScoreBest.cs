@@ -1,0 +1,14 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Shows the best score every frame.
+/// </summary>
+[Serializable]
+public class gameScoreBest : MonoBehaviour
+{
+    public virtual void Update()
+    {
+        ((TextMesh)GetComponent(typeof(TextMesh))).text = MasterSpawnScript.bestScore.ToString();
+    }
+}
