@@ -46,7 +46,7 @@ public class LightScript : MonoBehaviour
 		if (LightScript.DreamLights == 6){((Light)GetComponent(typeof(Light))).intensity = 0.55f;}	
 		if (LightScript.DreamLights == 7){((Light)GetComponent(typeof(Light))).intensity = 0.5f;}
 		if (LightScript.DreamLights == 8){((Light)GetComponent(typeof(Light))).intensity = 0.45f;}		
-		if (LightScript.DreamLights == 9){((Light)GetComponent(typeof(Light))).intensity = 0.3f;}
+		if (LightScript.DreamLights == 9){((Light)GetComponent(typeof(Light))).intensity = 0.4f;}
 		if (LightScript.DreamLights == 10){((Light)GetComponent(typeof(Light))).intensity = 0.35f;}
 		if (LightScript.DreamLights == 11){((Light)GetComponent(typeof(Light))).intensity = 0.3f;}
 		if (LightScript.DreamLights == 12){((Light)GetComponent(typeof(Light))).intensity = 0.25f;}
