@@ -258,7 +258,7 @@ public class MasterSpawnScript : MonoBehaviour
     {
         int defaultSpawnNumber = UnityEngine.Random.Range(this.defaultSpawnNumberMin, this.defaultSpawnNumberMax);
         int increment = UnityEngine.Random.Range(this.incrementMin, this.incrementMax);
-        int spawnStart = UnityEngine.Random.Range(0, this.spawnPoints.Length - 1);
+        int spawnStart = UnityEngine.Random.Range(0, this.spawnPoints.Length);
         MasterSpawnScript.spawnNum = defaultSpawnNumber + increment * (wave - 1);
         // spawnNum is already set during this delay, so the target is fixed before the first
         // animal appears.
@@ -272,7 +272,7 @@ public class MasterSpawnScript : MonoBehaviour
         for (int spawnIndex = 0; spawnIndex < MasterSpawnScript.spawnNum; spawnIndex++)
         {
             yield return new WaitForSeconds(UnityEngine.Random.Range(this.yieldTimeMin, this.yieldTimeMax));
-            UnityEngine.GameObject enemyPrefab = this.enemyPrefabs[UnityEngine.Random.Range(0, this.enemyPrefabs.Length - 1)];
+            UnityEngine.GameObject enemyPrefab = this.enemyPrefabs[UnityEngine.Random.Range(0, this.enemyPrefabs.Length)];
             // Spawn points are used in rotation from a random start, so consecutive animals never
             // share a point when there is more than one.
             UnityEngine.Transform spawnPoint = this.spawnPoints[(spawnStart + spawnIndex) % this.spawnPoints.Length];

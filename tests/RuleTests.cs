@@ -28,6 +28,31 @@ public class RuleTests : Play
     }
 
     [Fact]
+    public void Waves_send_every_sheep_template_and_start_at_either_spawn_point()
+    {
+        SaveLoad.SaveScore(200);
+        var kinds = new HashSet<string>();
+        var starts = new HashSet<float>();
+        var first = true;
+        Engine.Happened += seen =>
+        {
+            if (seen.Subject != "Sheep") return;
+            var sheep = Engine.Objects.Last(shown => shown.name == "Sheep");
+            kinds.Add(sheep.GetComponent<MonoBehaviour>().GetType().Name);
+            if (first) starts.Add(sheep.transform.position.x);
+            first = false;
+        };
+        for (var waves = 0; waves < 40 && (kinds.Count < 8 || starts.Count < 2); waves++)
+        {
+            first = true;
+            StartGame();
+            Until(() => MasterSpawnScript.clickGuard);
+        }
+        Assert.Equal(8, kinds.Count);
+        Assert.Equal(2, starts.Count);
+    }
+
+    [Fact]
     public void Speed_reads_the_table_for_waves_1_to_9_and_grows_as_a_power_beyond()
     {
         Engine.LoadLevel("sleepysheep");
