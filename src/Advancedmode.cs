@@ -13,6 +13,7 @@ public class Advancedmode : MonoBehaviour
     {
         PlaySounds.Clicked = true;
         yield return new WaitForSeconds(0.5f);
+        MasterSpawnScript.failPause = false;
         Application.LoadLevel("advancedmode");
     }
 }
