@@ -129,9 +129,9 @@ namespace UnityStandIn
             if (releasedOver != null && !releasedOver.gone)
                 foreach (var behaviour in releasedOver.components.OfType<MonoBehaviour>().ToList()) Send(behaviour, "OnMouseUp");
             foreach (var behaviour in behaviours.ToList())
-                if (behaviour.started && behaviour.enabled && !behaviour.gameObject.gone) Send(behaviour, "Update");
+                if (behaviour.started && behaviour.enabled) Send(behaviour, "Update");
             foreach (var routine in routines.ToList())
-                if (!routine.Owner.gameObject.gone && clock >= routine.ResumeAt - 1e-6) Advance(routine);
+                if (clock >= routine.ResumeAt - 1e-6) Advance(routine);
             foreach (var text in objects.SelectMany(o => o.components).OfType<TextMesh>().Where(t => t.text != t.shown))
             {
                 text.shown = text.text;
