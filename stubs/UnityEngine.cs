@@ -40,8 +40,6 @@ namespace UnityEngine
             if (live) Engine.objects.Add(this);
         }
 
-        public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
-
         public Component AddComponent(Type type)
         {
             var added = Attach((Component)Activator.CreateInstance(type));

@@ -45,18 +45,6 @@ public class GameTests : Play
     }
 
     [Fact]
-    public void The_advanced_mode_sends_its_waves_again_after_a_quit_once_past_the_tutorial()
-    {
-        SaveLoad.SaveScore(200);
-        StartGame("Advancedmode");
-        Click("Quit");
-        Seen.Clear();
-        StartGame("Advancedmode");
-        Engine.Wait(8.1f);
-        Assert.Contains(Seen, seen => seen.Subject == "Sheep");
-    }
-
-    [Fact]
     public void The_tutorial_holds_the_first_wave_until_its_start_button_is_pressed()
     {
         Engine.LoadLevel("Menu");

@@ -28,6 +28,18 @@ public class RuleTests : Play
     }
 
     [Fact]
+    public void The_advanced_mode_sends_its_waves_again_after_a_quit_once_past_the_tutorial()
+    {
+        SaveLoad.SaveScore(200);
+        StartGame("Advancedmode");
+        Click("Quit");
+        Seen.Clear();
+        StartGame("Advancedmode");
+        Engine.Wait(8.1f);
+        Assert.Contains(Seen, seen => seen.Subject == "Sheep");
+    }
+
+    [Fact]
     public void Waves_send_every_sheep_template_and_start_at_either_spawn_point()
     {
         SaveLoad.SaveScore(200);
