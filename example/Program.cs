@@ -44,6 +44,9 @@ for (string line; !Engine.HasQuit && (line = Console.ReadLine()) != null;)
 static string Describe(GameObject shown)
 {
     var parts = new List<string> { shown.name + " at " + shown.transform.position };
+    var scale = shown.transform.localScale;
+    if (scale.x != 1f || scale.y != 1f || scale.z != 1f) parts.Add("scale " + scale);
+    if (!shown.transform.rotation.Equals(Quaternion.identity)) parts.Add("rotation " + shown.transform.rotation);
     if (shown.GetComponent<TextMesh>() is TextMesh text) parts.Add("text \"" + text.text + "\"");
     if (shown.GetComponent<Light>() is Light light)
         parts.Add(FormattableString.Invariant($"light {light.intensity:0.00} {light.color}{(light.enabled ? "" : " off")}"));
