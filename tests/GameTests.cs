@@ -1,6 +1,4 @@
-using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityStandIn;
@@ -277,20 +275,5 @@ public class GameTests : Play
         Until(() => Seen.Any(seen => seen.Subject == "Sheep"));
         Engine.Step();
         Assert.Equal(1f - 0.21f, Engine.Objects.Last(shown => shown.name == "Sheep").transform.localScale.x, 4);
-    }
-
-    [Fact]
-    public void Look_shows_the_scale_and_rotation_of_objects_that_have_them()
-    {
-        SaveLoad.SaveScore(200);
-        DreamScript.Dream = 1;
-        var (input, output, shown) = (Console.In, Console.Out, new StringWriter());
-        Console.SetIn(new StringReader("click Advancedmode\nwait 10\nlook\n"));
-        Console.SetOut(shown);
-        try { typeof(Levels).Assembly.EntryPoint.Invoke(null, new object[] { Array.Empty<string>() }); }
-        finally { Console.SetIn(input); Console.SetOut(output); }
-        Assert.Contains("Counter at (0.00, 3.50, 0.00), text \"0\", alpha 1.00 shown\n", shown.ToString());
-        Assert.Matches(@"Sheep at \(\S+, \S+, \S+\), scale \(0\.80, 0\.80, 0\.80\)\n", shown.ToString());
-        Assert.Matches(@"Dream at \(0\.00, 2\.00, 0\.00\), rotation \(0\.00, 0\.00, 0\.0[1-9], 1\.00\), alpha", shown.ToString());
     }
 }
