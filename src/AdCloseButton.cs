@@ -12,11 +12,9 @@ public class AdCloseButton : MonoBehaviour {
 	
 	public virtual void Update()
 	{
-		bool TestPass = true;
-		
 		// One spawn per raised flag; clearing it right away stops a new close button appearing
 		// every frame.
-		if(MasterSpawnScript.adCloseButton == TestPass)
+		if(MasterSpawnScript.adCloseButton)
 		{
 			print("spawned button");
             myObj = UnityEngine.Object.Instantiate(adCloseObject, transform.position, transform.rotation);

@@ -9,11 +9,9 @@ public class AdPlayButton : MonoBehaviour {
 	
 	public virtual void Update()
 	{
-		bool TestPass = true;
-		
 		// Spawns one button per raised flag, since the flag is lowered on the same frame it is
 		// read.
-		if(MasterSpawnScript.adPlayButton == TestPass)
+		if(MasterSpawnScript.adPlayButton)
 		{
 			// Kept static so other scripts can reach the last spawned button; a second spawn
 			// replaces the reference.

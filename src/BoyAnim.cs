@@ -47,17 +47,15 @@ public class BoyAnim : MonoBehaviour {
 	
 	public virtual void Update()
 	{
-		bool TestPass = true;
-		
 		// Wake plays once per raised flag; the flag is cleared so the clip is not restarted every
 		// frame.
-		if(MasterSpawnScript.AnimFailToggle == TestPass)
+		if(MasterSpawnScript.AnimFailToggle)
 		{
 			GetComponent<Animation>().Play (wake);
 			MasterSpawnScript.AnimFailToggle = false;
 		}
 		
-		if(TryAgainScript.AnimSleepToggle == TestPass)
+		if(TryAgainScript.AnimSleepToggle)
 		{
 			// Each raised sleep flag starts its own coroutine; a second one inside 2.1 seconds
 			// switches to idle on the first one's timer.

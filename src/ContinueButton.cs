@@ -8,10 +8,8 @@ public class ContinueButton : MonoBehaviour {
 	
 	public virtual void Update()
 	{
-		bool TestPass = true;
-		
 		// Clearing the flag after one spawn keeps a single continue button per request.
-		if(MasterSpawnScript.continueButton == TestPass)
+		if(MasterSpawnScript.continueButton)
 		{
 			Instantiate(continueObject, transform.position, transform.rotation);
 			MasterSpawnScript.continueButton = false;

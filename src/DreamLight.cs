@@ -13,11 +13,9 @@ public class DreamLight : MonoBehaviour {
 	public virtual void Update()
 	{
 		
-		bool TestPass = true;
-		
 		// The flag is read and cleared within one frame, so each signal raises the level by
 		// exactly one.
-		if(MasterSpawnScript.nextDreamLight == TestPass)
+		if(MasterSpawnScript.nextDreamLight)
 		{
 			this.Dream = (this.Dream + 1);
 			MasterSpawnScript.nextDreamLight = false;
@@ -223,7 +221,7 @@ public class DreamLight : MonoBehaviour {
 		
 		// The reset comes after the colour step, so this frame still shows the old level's colour
 		// and zero applies next frame.
-		if(TryAgainScript.DreamColour == TestPass)
+		if(TryAgainScript.DreamColour)
 		{
 			Dream = 0;
 			TryAgainScript.DreamColour = false;

@@ -17,7 +17,7 @@ public class DreamScript : MonoBehaviour
 		// This consumes the advance flag by clearing it, so each set of the flag raises Dream by
 		// exactly one. LightScript also reads MasterSpawnScript.nextDream, so which Update runs
 		// first decides whether it still sees the flag set.
-		if (MasterSpawnScript.nextDream == true)
+		if (MasterSpawnScript.nextDream)
 		{
 			DreamScript.Dream = DreamScript.Dream + 1;
 			print ("we have incremented the dream");

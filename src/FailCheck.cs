@@ -11,9 +11,7 @@ public class FailCheck : MonoBehaviour
 	public void Update () 
 	{
 	
-		bool active = true;
-		
-		if(MasterSpawnScript.failChecker == active )
+		if(MasterSpawnScript.failChecker)
 		{
 			// Clearing done here means the text will be emptied once when failChecker next goes
 			// false.

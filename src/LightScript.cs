@@ -13,9 +13,7 @@ public class LightScript : MonoBehaviour
 	/// </summary>
 	public void Update () 
 	{
-		bool active = true;
-		
-		if (MasterSpawnScript.gameOver == active  || MasterSleepMode.gameOver == active)
+		if (MasterSpawnScript.gameOver || MasterSleepMode.gameOver)
 		{
 			((Light)GetComponent(typeof(Light))).intensity = 3;
 		}else{Fluctuate();}
@@ -25,11 +23,9 @@ public class LightScript : MonoBehaviour
 
 	public void Fluctuate () 
 	{
-		bool active = true;
-		
 		// Either mode's flag raises DreamLights by one. Only MasterSleepMode.nextDream is cleared
 		// here; the other flag is cleared in DreamScript.
-		if (MasterSpawnScript.nextDream == active || MasterSleepMode.nextDream == active)
+		if (MasterSpawnScript.nextDream || MasterSleepMode.nextDream)
 		{
 			LightScript.DreamLights = LightScript.DreamLights + 1;
 			MasterSleepMode.nextDream = false;

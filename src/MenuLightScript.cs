@@ -9,11 +9,10 @@ public class MenuLightScript : MonoBehaviour
 {
     public virtual void Update()
     {
-        var a = true;
-        if (MasterSpawnScript.gameOver == a) ((Light)GetComponent(typeof(Light))).intensity = 3;
+        if (MasterSpawnScript.gameOver) ((Light)GetComponent(typeof(Light))).intensity = 3;
         else ((Light)GetComponent(typeof(Light))).intensity = 0;
         // Consumes failTextGo and resets gameOver to turn the light off.
-        if (TryAgainScript.failTextGo == a)
+        if (TryAgainScript.failTextGo)
         {
             MasterSpawnScript.gameOver = false;
             ((Light)GetComponent(typeof(Light))).intensity = 0;

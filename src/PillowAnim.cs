@@ -36,15 +36,14 @@ public class PillowAnim : MonoBehaviour
 
     public virtual void Update()
     {
-        bool a = true;
         // Fail flags from either game mode stop the pillow; both are then cleared together.
-        if (MasterSpawnScript.PillowAnimFailToggle == a || MasterSleepMode.PillowAnimFailToggle == a)
+        if (MasterSpawnScript.PillowAnimFailToggle|| MasterSleepMode.PillowAnimFailToggle)
         {
             ((Animation)GetComponent<Animation>()).Play(this.PillowStop);
             MasterSpawnScript.PillowAnimFailToggle = false;
             MasterSleepMode.PillowAnimFailToggle = false;
         }
-        if (TryAgainScript.PillowAnimSleepToggle == a)
+        if (TryAgainScript.PillowAnimSleepToggle)
         {
             StartCoroutine_Auto(this.SleepThenBreathe());
             TryAgainScript.PillowAnimSleepToggle = false;

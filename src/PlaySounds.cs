@@ -58,36 +58,35 @@ public class PlaySounds : MonoBehaviour
     /// </summary>
     public virtual void Update()
     {
-        bool a = true;
-        if (MasterSpawnScript.SoundClickToggle == a)
+        if (MasterSpawnScript.SoundClickToggle)
         {
             ((AudioSource)GetComponent<AudioSource>()).PlayOneShot(this.SoundClick);
             MasterSpawnScript.SoundClickToggle = false;
         }
-        if (MasterSpawnScript.SoundFailToggle == a)
+        if (MasterSpawnScript.SoundFailToggle)
         {
             ((AudioSource)GetComponent<AudioSource>()).PlayOneShot(this.SoundFail);
             ((AudioSource)GetComponent<AudioSource>()).clip = this.SoundSnore;
             StartCoroutine_Auto(this.PauseAudio());
             MasterSpawnScript.SoundFailToggle = false;
         }
-        if (MasterSpawnScript.SoundThemeToggle == a)
+        if (MasterSpawnScript.SoundThemeToggle)
         {
             MonoBehaviour.print("play theme 1");
             ((AudioSource)GetComponent<AudioSource>()).PlayOneShot(this.SoundTheme);
             MasterSpawnScript.SoundThemeToggle = false;
         }
-        if (MasterSpawnScript.SoundPassToggle == a)
+        if (MasterSpawnScript.SoundPassToggle)
         {
             ((AudioSource)GetComponent<AudioSource>()).PlayOneShot(this.SoundPass);
             MasterSpawnScript.SoundPassToggle = false;
         }
-        if (PlaySounds.reSnore == a)
+        if (PlaySounds.reSnore)
         {
             this.StartBreathing();
             PlaySounds.reSnore = false;
         }
-        if (PlaySounds.Clicked == a)
+        if (PlaySounds.Clicked)
         {
             ((AudioSource)GetComponent<AudioSource>()).PlayOneShot(this.SoundClick);
             PlaySounds.Clicked = false;

@@ -20,13 +20,12 @@ public class ShareButton : MonoBehaviour
     /// </summary>
     public virtual void Update()
     {
-        bool a = true;
-        if (MasterSpawnScript.shareButton == a)
+        if (MasterSpawnScript.shareButton)
         {
             Instantiate(shareObject, this.transform.position, this.transform.rotation);
             MasterSpawnScript.shareButton = false;
         }
-        if (MasterSleepMode.shareButton == a)
+        if (MasterSleepMode.shareButton)
         {
             Instantiate(shareObject3, this.transform.position, this.transform.rotation);
             MasterSleepMode.shareButton = false;

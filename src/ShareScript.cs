@@ -27,8 +27,7 @@ public class ShareScript : MonoBehaviour
     /// </summary>
     public virtual void Update()
     {
-        bool a = true;
-        if (TryAgainScript.shareFade == a)
+        if (TryAgainScript.shareFade)
         {
             Destroy(this.gameObject);
             TryAgainScript.shareFade = false;

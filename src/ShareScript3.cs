@@ -28,9 +28,7 @@ public class ShareScript3 : MonoBehaviour
     /// </summary>
     public virtual void Update()
     {
-        const bool a = true;
-
-        if (TryAgainScript.shareFade == a)
+        if (TryAgainScript.shareFade)
         {
             Object.Destroy(gameObject);
             TryAgainScript.shareFade = false;

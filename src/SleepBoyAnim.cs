@@ -44,14 +44,12 @@ public class SleepBoyAnim : MonoBehaviour
 
     public virtual void Update()
     {
-        const bool a = true;
-
         // The reset runs every frame whether or not the wake clip played, so the flag lasts at
         // most one frame.
-        if (MasterSleepMode.AnimFailToggle == a) GetComponent<Animation>().Play(wake);
+        if (MasterSleepMode.AnimFailToggle) GetComponent<Animation>().Play(wake);
         MasterSleepMode.AnimFailToggle = false;
 
-        if (TryAgainScript.AnimSleepToggle == a)
+        if (TryAgainScript.AnimSleepToggle)
         {
             StartCoroutine(SleepThenBreathe());
             TryAgainScript.AnimSleepToggle = false;

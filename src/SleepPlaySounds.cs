@@ -51,34 +51,32 @@ public class SleepPlaySounds : MonoBehaviour
 
     public virtual void Update()
     {
-        const bool a = true;
-
         // Each flag is cleared once it is handled, so a sound plays once per raise.
-        if (MasterSleepMode.SoundClickToggle == a)
+        if (MasterSleepMode.SoundClickToggle)
         {
             GetComponent<AudioSource>().PlayOneShot(SoundClick);
             MasterSleepMode.SoundClickToggle = false;
         }
 
-        if (MasterSleepMode.SoundFailToggle == a)
+        if (MasterSleepMode.SoundFailToggle)
         {
             StartCoroutine(PlayFailSound());
             MasterSleepMode.SoundFailToggle = false;
         }
 
-        if (MasterSleepMode.SoundPassToggle == a)
+        if (MasterSleepMode.SoundPassToggle)
         {
             GetComponent<AudioSource>().PlayOneShot(SoundPass);
             MasterSleepMode.SoundPassToggle = false;
         }
 
-        if (reSnore == a)
+        if (reSnore)
         {
             StartBreathing();
             reSnore = false;
         }
 
-        if (Clicked == a)
+        if (Clicked)
         {
             GetComponent<AudioSource>().PlayOneShot(SoundClick);
             Clicked = false;

@@ -11,13 +11,12 @@ public class TextFail : MonoBehaviour
 {
     public virtual void Update()
     {
-        const bool a = true;
         // If both modes' flags are set, the sleep-mode text wins because it is written second.
-        if (MasterSpawnScript.failChecker == a)
+        if (MasterSpawnScript.failChecker)
             ((TextMesh)GetComponent(typeof(TextMesh))).text =
                 RuntimeServices.op_Addition(RuntimeServices.op_Addition("You counted ",
                     MasterSpawnScript.totalSheepNumber.ToString()), " sheep!");
-        if (MasterSleepMode.failChecker == a)
+        if (MasterSleepMode.failChecker)
             ((TextMesh)GetComponent(typeof(TextMesh))).text =
                 RuntimeServices.op_Addition(RuntimeServices.op_Addition("You counted ",
                     MasterSleepMode.totalSheepNumber.ToString()), " sheep!");
@@ -25,7 +24,7 @@ public class TextFail : MonoBehaviour
             ((TextMesh)GetComponent(typeof(TextMesh))).text = string.Empty;
         // Handling failTextGo clears it, so other scripts polling the same flag may miss it
         // depending on update order.
-        if (TryAgainScript.failTextGo == a)
+        if (TryAgainScript.failTextGo)
         {
             MasterSpawnScript.gameOver = false;
             MasterSleepMode.gameOver = false;

@@ -9,12 +9,11 @@ public class TextFailWrong : MonoBehaviour
 {
     public virtual void Update()
     {
-        const bool a = true;
         ((TextMesh)GetComponent(typeof(TextMesh))).text = string.Empty;
-        if (MasterSpawnScript.gameOver == a) ((TextMesh)GetComponent(typeof(TextMesh))).text = "Oops!";
-        if (MasterSleepMode.gameOver == a) ((TextMesh)GetComponent(typeof(TextMesh))).text = "Oops!";
+        if (MasterSpawnScript.gameOver) ((TextMesh)GetComponent(typeof(TextMesh))).text = "Oops!";
+        if (MasterSleepMode.gameOver) ((TextMesh)GetComponent(typeof(TextMesh))).text = "Oops!";
         // Only the main mode's gameOver is reset here, and the flag is consumed.
-        if (TryAgainScript.failTextGo == a)
+        if (TryAgainScript.failTextGo)
         {
             MasterSpawnScript.gameOver = false;
             ((TextMesh)GetComponent(typeof(TextMesh))).text = string.Empty;

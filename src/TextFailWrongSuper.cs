@@ -9,13 +9,11 @@ public class TextFailWrongSuper : MonoBehaviour
 {
     public virtual void Update()
     {
-        const bool a = true;
-
-        if (MasterSpawnScript.gameOver == a) ((TextMesh)GetComponent(typeof(TextMesh))).text = "Oops!";
+        if (MasterSpawnScript.gameOver) ((TextMesh)GetComponent(typeof(TextMesh))).text = "Oops!";
         else ((TextMesh)GetComponent(typeof(TextMesh))).text = string.Empty;
 
         // Clears the text and consumes failTextGo, resetting gameOver as well.
-        if (TryAgainScript.failTextGo == a)
+        if (TryAgainScript.failTextGo)
         {
             MasterSpawnScript.gameOver = false;
             ((TextMesh)GetComponent(typeof(TextMesh))).text = string.Empty;

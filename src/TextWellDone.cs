@@ -9,13 +9,11 @@ public class TextWellDone : MonoBehaviour
 {
     public virtual void Update()
     {
-        const bool a = true;
-
-        if (MasterSpawnScript.roundPass == a) ((TextMesh)GetComponent(typeof(TextMesh))).text = "Correct!";
+        if (MasterSpawnScript.roundPass) ((TextMesh)GetComponent(typeof(TextMesh))).text = "Correct!";
         else ((TextMesh)GetComponent(typeof(TextMesh))).text = string.Empty;
 
         // Consuming passTextGo resets roundPass, so the text stays hidden from the next frame.
-        if (ContinueScript.passTextGo == a)
+        if (ContinueScript.passTextGo)
         {
             MasterSpawnScript.roundPass = false;
             ((TextMesh)GetComponent(typeof(TextMesh))).text = string.Empty;

@@ -11,16 +11,14 @@ public class TryAgainButton : MonoBehaviour
 
     public virtual void Update()
     {
-        var a = true;
-
         // Each flag is cleared after one spawn, so each raise creates only one object.
-        if (MasterSpawnScript.tryAgainButton == a)
+        if (MasterSpawnScript.tryAgainButton)
         {
             Instantiate(tryAgainObject, transform.position, transform.rotation);
             MasterSpawnScript.tryAgainButton = false;
         }
 
-        if (MasterSleepMode.tryAgainButton == a)
+        if (MasterSleepMode.tryAgainButton)
         {
             Instantiate(tryAgainObject, transform.position, transform.rotation);
             MasterSleepMode.tryAgainButton = false;
