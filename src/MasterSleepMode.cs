@@ -148,8 +148,8 @@ public class MasterSleepMode : MonoBehaviour
         {
             yield return new WaitForSeconds(UnityEngine.Random.Range(yieldTimeMin, yieldTimeMax));
             var @object =
-                enemyPrefabs[UnityEngine.Random.Range(0, ((Array)enemyPrefabs).Length)];
-            var position = spawnPoints[UnityEngine.Random.Range(0, ((Array)spawnPoints).Length)];
+                enemyPrefabs[UnityEngine.Random.Range(0, enemyPrefabs.Length)];
+            var position = spawnPoints[UnityEngine.Random.Range(0, spawnPoints.Length)];
             Instantiate(@object, position.position, position.rotation);
             i++;
         }

@@ -291,7 +291,7 @@ public class MasterSpawnScript : MonoBehaviour
     public virtual float Speed(int wave)
     {
         wave--;
-        return wave >= this.speeds.Length ? UnityEngine.Mathf.Pow((float)wave, this.acceleration) : this.speeds[wave];
+        return wave >= this.speeds.Length ? UnityEngine.Mathf.Pow(wave, this.acceleration) : this.speeds[wave];
     }
 
     /// <summary>

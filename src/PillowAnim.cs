@@ -22,7 +22,7 @@ public class PillowAnim : MonoBehaviour
 
     public virtual void Breathing()
     {
-        ((Animation)GetComponent<Animation>()).Play(this.Pillow);
+        GetComponent<Animation>().Play(this.Pillow);
     }
 
     /// <summary>
@@ -31,7 +31,7 @@ public class PillowAnim : MonoBehaviour
     public virtual IEnumerator SleepThenBreathe()
     {
         yield return new WaitForSeconds(2.1f);
-        ((Animation)GetComponent<Animation>()).Play(this.Pillow);
+        GetComponent<Animation>().Play(this.Pillow);
     }
 
     public virtual void Update()
@@ -39,7 +39,7 @@ public class PillowAnim : MonoBehaviour
         // Fail flags from either game mode stop the pillow; both are then cleared together.
         if (MasterSpawnScript.PillowAnimFailToggle|| MasterSleepMode.PillowAnimFailToggle)
         {
-            ((Animation)GetComponent<Animation>()).Play(this.PillowStop);
+            GetComponent<Animation>().Play(this.PillowStop);
             MasterSpawnScript.PillowAnimFailToggle = false;
             MasterSleepMode.PillowAnimFailToggle = false;
         }

@@ -38,9 +38,9 @@ public class PlaySounds : MonoBehaviour
 
     public virtual void StartBreathing()
     {
-        ((AudioSource)GetComponent<AudioSource>()).loop = true;
-        ((AudioSource)GetComponent<AudioSource>()).clip = this.SoundSnore;
-        ((AudioSource)GetComponent<AudioSource>()).Play();
+        GetComponent<AudioSource>().loop = true;
+        GetComponent<AudioSource>().clip = this.SoundSnore;
+        GetComponent<AudioSource>().Play();
     }
 
     /// <summary>
@@ -49,7 +49,7 @@ public class PlaySounds : MonoBehaviour
     public virtual IEnumerator PauseAudio()
     {
         yield return new WaitForSeconds(1.8f);
-        ((AudioSource)GetComponent<AudioSource>()).Pause();
+        GetComponent<AudioSource>().Pause();
     }
 
     /// <summary>
@@ -60,25 +60,25 @@ public class PlaySounds : MonoBehaviour
     {
         if (MasterSpawnScript.SoundClickToggle)
         {
-            ((AudioSource)GetComponent<AudioSource>()).PlayOneShot(this.SoundClick);
+            GetComponent<AudioSource>().PlayOneShot(this.SoundClick);
             MasterSpawnScript.SoundClickToggle = false;
         }
         if (MasterSpawnScript.SoundFailToggle)
         {
-            ((AudioSource)GetComponent<AudioSource>()).PlayOneShot(this.SoundFail);
-            ((AudioSource)GetComponent<AudioSource>()).clip = this.SoundSnore;
+            GetComponent<AudioSource>().PlayOneShot(this.SoundFail);
+            GetComponent<AudioSource>().clip = this.SoundSnore;
             StartCoroutine_Auto(this.PauseAudio());
             MasterSpawnScript.SoundFailToggle = false;
         }
         if (MasterSpawnScript.SoundThemeToggle)
         {
             MonoBehaviour.print("play theme 1");
-            ((AudioSource)GetComponent<AudioSource>()).PlayOneShot(this.SoundTheme);
+            GetComponent<AudioSource>().PlayOneShot(this.SoundTheme);
             MasterSpawnScript.SoundThemeToggle = false;
         }
         if (MasterSpawnScript.SoundPassToggle)
         {
-            ((AudioSource)GetComponent<AudioSource>()).PlayOneShot(this.SoundPass);
+            GetComponent<AudioSource>().PlayOneShot(this.SoundPass);
             MasterSpawnScript.SoundPassToggle = false;
         }
         if (PlaySounds.reSnore)
@@ -88,7 +88,7 @@ public class PlaySounds : MonoBehaviour
         }
         if (PlaySounds.Clicked)
         {
-            ((AudioSource)GetComponent<AudioSource>()).PlayOneShot(this.SoundClick);
+            GetComponent<AudioSource>().PlayOneShot(this.SoundClick);
             PlaySounds.Clicked = false;
         }
     }
