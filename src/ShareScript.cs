@@ -36,9 +36,9 @@ public class ShareScript : MonoBehaviour
 
     public virtual void Main()
     {
-        this.@params = Boo.Lang.Runtime.RuntimeServices.op_Addition(this.@params, "&p[title]=Sheep Sleep");
-        this.@params = Boo.Lang.Runtime.RuntimeServices.op_Addition(this.@params, "&p[url]=http://www.games.example/Games/Sheep%20Sleep/Code/SheepSleep.php");
-        this.@params = Boo.Lang.Runtime.RuntimeServices.op_Addition(this.@params, "&p[images][0]=http://www.games.example/Public/SheepSleep.jpg");
-        this.@params = Boo.Lang.Runtime.RuntimeServices.op_Addition(this.@params, "&p[summary]=I just counted ");
+        this.@params += "&p[title]=Sheep Sleep";
+        this.@params += "&p[url]=http://www.games.example/Games/Sheep%20Sleep/Code/SheepSleep.php";
+        this.@params += "&p[images][0]=http://www.games.example/Public/SheepSleep.jpg";
+        this.@params += "&p[summary]=I just counted ";
     }
 }

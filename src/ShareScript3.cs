@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using Object = UnityEngine.Object;
 
@@ -19,8 +18,7 @@ public class ShareScript3 : MonoBehaviour
         PlaySounds.Clicked = true;
         // Short delay lets the click sound start before the browser opens.
         yield return new WaitForSeconds(0.2f);
-        Application.OpenURL(RuntimeServices.op_Addition(
-            RuntimeServices.op_Addition("http://www.facebook.com/sharer.php?", @params), string.Empty));
+        Application.OpenURL("http://www.facebook.com/sharer.php?" + @params);
     }
 
     /// <summary>
@@ -37,12 +35,9 @@ public class ShareScript3 : MonoBehaviour
 
     public virtual void Main()
     {
-        @params = RuntimeServices.op_Addition(@params, "&p[title]=Sheep Sleep");
-        @params = RuntimeServices.op_Addition(@params,
-            "&p[url]=http://www.games-studio.example/Studio/Games/Sheep%20Sleep/Code/SheepSleep.php");
-        @params = RuntimeServices.op_Addition(@params,
-            "&p[images][0]=http://www.games-studio.example/Public/SheepSleep.jpg");
-        @params = RuntimeServices.op_Addition(@params,
-            "&p[summary]=I just played Sheep Sleep SleepMode to help me get to sleep!");
+        @params += "&p[title]=Sheep Sleep";
+        @params += "&p[url]=http://www.games-studio.example/Studio/Games/Sheep%20Sleep/Code/SheepSleep.php";
+        @params += "&p[images][0]=http://www.games-studio.example/Public/SheepSleep.jpg";
+        @params += "&p[summary]=I just played Sheep Sleep SleepMode to help me get to sleep!";
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -14,12 +13,10 @@ public class TextFail : MonoBehaviour
         // If both modes' flags are set, the sleep-mode text wins because it is written second.
         if (MasterSpawnScript.failChecker)
             ((TextMesh)GetComponent(typeof(TextMesh))).text =
-                RuntimeServices.op_Addition(RuntimeServices.op_Addition("You counted ",
-                    MasterSpawnScript.totalSheepNumber.ToString()), " sheep!");
+                "You counted " + MasterSpawnScript.totalSheepNumber + " sheep!";
         if (MasterSleepMode.failChecker)
             ((TextMesh)GetComponent(typeof(TextMesh))).text =
-                RuntimeServices.op_Addition(RuntimeServices.op_Addition("You counted ",
-                    MasterSleepMode.totalSheepNumber.ToString()), " sheep!");
+                "You counted " + MasterSleepMode.totalSheepNumber + " sheep!";
         if (!MasterSleepMode.failChecker && !MasterSpawnScript.failChecker)
             ((TextMesh)GetComponent(typeof(TextMesh))).text = string.Empty;
         // Handling failTextGo clears it, so other scripts polling the same flag may miss it
