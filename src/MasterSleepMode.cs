@@ -146,10 +146,9 @@ public class MasterSleepMode : MonoBehaviour
         while (i < spawnNum)
         {
             yield return new WaitForSeconds(UnityEngine.Random.Range(yieldTimeMin, yieldTimeMax));
-            var @object =
-                enemyPrefabs[UnityEngine.Random.Range(0, enemyPrefabs.Length)];
-            var position = spawnPoints[UnityEngine.Random.Range(0, spawnPoints.Length)];
-            Instantiate(@object, position.position, position.rotation);
+            var enemyPrefab = enemyPrefabs[UnityEngine.Random.Range(0, enemyPrefabs.Length)];
+            var spawnPoint = spawnPoints[UnityEngine.Random.Range(0, spawnPoints.Length)];
+            Instantiate(enemyPrefab, spawnPoint.position, spawnPoint.rotation);
             i++;
         }
 
